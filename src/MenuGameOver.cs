@@ -1,5 +1,4 @@
 using UnityEngine;
-using BxLib.Events;
 using BxLib.BxAds;
 #if UNITY_IOS
 #endif

@@ -136,12 +136,14 @@ public class MenuTeams : MonoBehaviour
     SceneStore();
   }
 
-		/// <summary>
-		/// Unlike Points and Curve, this handler does not check whether the rate prompt is open.
-		/// </summary>
 		private void
 		PowerClick(ToggleButton toggle, Button button, Vector3 pointer)
 		{
+		if (m_rateUInstance != null)
+		{
+				return;
+		}
+
 				Market.PowerupTicket power = Market.Store.GetInstance().FindPowerup(PowerupIds.Power);
 				if (power != null)
 				{

@@ -1,0 +1,8 @@
+public enum ModeIds
+{
+	Unknown,
+	Wall,
+	Target,
+	TimeAttack,
+	Shootout
+}

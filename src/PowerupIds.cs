@@ -1,0 +1,6 @@
+public enum PowerupIds
+{
+	Power,
+	Curve,
+	Points
+}
