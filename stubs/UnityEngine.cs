@@ -157,6 +157,7 @@ namespace UnityEngine
 	{
 		public Vector3 position;
 		public Vector3 localPosition;
+		public Transform parent;
 	}
 
 	public class Behaviour : Component
@@ -420,6 +421,10 @@ namespace UnityEngine
 			{
 				g.m_destroyed = true;
 				Scene.Remove(g);
+				foreach (GameObject child in Scene.Where(c => (object)c.transform.parent == g.transform).ToArray())
+				{
+					Kill(child);
+				}
 			}
 			else
 			{
