@@ -10,7 +10,7 @@ using Xunit;
 /// <summary>
 /// Each test starts as a new run of the game would: every static of the game (the engine
 /// stand-in, the ad and billing stand-ins, the singletons) back to its first value, and a list
-/// that started empty, empty again.
+/// that started empty, empty again; then the start opens Menu Home.
 /// </summary>
 public abstract class Fresh
 {
@@ -29,5 +29,24 @@ public abstract class Fresh
 			object value = first.Value;
 			first.Key.SetValue(null, value is IList && !(value is Array) ? Activator.CreateInstance(value.GetType()) : value);
 		}
+		Host.Start();
+	}
+
+	/// <summary>
+	/// Types each command into the start; returns what the last one printed.
+	/// </summary>
+	protected static string Run(params string[] commands)
+	{
+		string output = "";
+		foreach (string command in commands)
+		{
+			output = Host.Run(command);
+		}
+		return output;
+	}
+
+	protected static string Scene
+	{
+		get { return UnityEngine.Application.loadedLevelName; }
 	}
 }
