@@ -21,7 +21,14 @@ public static class Host
 		string line;
 		while (!Engine.HasQuit && (line = Console.ReadLine()) != null)
 		{
-			Console.WriteLine(Run(line));
+			try
+			{
+				Console.WriteLine(Run(line));
+			}
+			catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException)
+			{
+				Console.WriteLine(Help);
+			}
 		}
 	}
 

@@ -250,7 +250,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public enum KeyCode { None, Escape }
 
