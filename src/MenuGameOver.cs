@@ -1,9 +1,7 @@
 using UnityEngine;
 using BxLib.BxAds;
-#if UNITY_IOS
-#endif
 
-public class MenuGameOver : MonoBehaviour, BxLib.BxAds.IBXListener
+public class MenuGameOver : MonoBehaviour, IBXListener
 {
 	public GUIText m_score;
 	public GUIText m_highScore;

@@ -30,11 +30,11 @@ public class MenuMain : MonoBehaviour
 		// for muted here.
 		if(AudioListener.volume == 0.0f)
 		{
-			m_sound.Toggle((int)ToggleButton.ToggleStates.ON);
+			m_sound.Toggle(ToggleButton.On);
 		}
 		else
 		{
-			m_sound.Toggle((int)ToggleButton.ToggleStates.OFF);
+			m_sound.Toggle(ToggleButton.Off);
 		}
 
 		BxAds.GetInstance().AddListener(this);

@@ -162,11 +162,11 @@ public class MenuStore : MonoBehaviour
 	  if (!Store.GetInstance().UnlockAll.IsBought()) {
 				  System.Collections.Generic.List<ITransaction> l = new System.Collections.Generic.List<ITransaction>();
 
-				  foreach(Market.Ticket t in Store.GetInstance().UnlockAll.Items)
+				  foreach(Ticket t in Store.GetInstance().UnlockAll.Items)
 				  {
 							  // Each item in the pack is granted through a gift transaction with
 							  // the value 1.0 and passed to the pack purchase.
-							  l.Add(new Market.TransactionGift(1.0f, t, true));
+							  l.Add(new TransactionGift(1.0f, t, true));
 				  }
 
 				  TransactionIAPPack tp = new TransactionIAPPack(Store.GetInstance().UnlockAll, l, true);

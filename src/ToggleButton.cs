@@ -6,10 +6,8 @@ using UnityEngine;
 /// </summary>
 public class ToggleButton : MonoBehaviour
 {
-	public enum ToggleStates { ON, OFF }
-
-	public const int On = (int)ToggleStates.ON;
-	public const int Off = (int)ToggleStates.OFF;
+	public const int On = 0;
+	public const int Off = 1;
 
 	public delegate void ClickHandler(ToggleButton toggle, Button button, Vector3 pointer);
 
