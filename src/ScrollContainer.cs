@@ -106,9 +106,9 @@ public class ScrollContainer : MonoBehaviour
 			{
 				// A leftward swipe gives a positive value. For example, going from 0.6 to 0.3
 				// gives 0.3, and with a minimum of 0.2 this selects the next item.
-				float dt = m_pointerDown.x - m_previousPointer.x;
+				float drag = m_pointerDown.x - m_previousPointer.x;
 				
-				if (dt >= m_minimunDrag)
+				if (drag >= m_minimunDrag)
 				{
 						if (m_selected+1 >= m_objects.Length)
 						{
@@ -119,7 +119,7 @@ public class ScrollContainer : MonoBehaviour
 							DisplayObject(m_selected+1);
 						}
 				}
-				else if (dt <= -m_minimunDrag)
+				else if (drag <= -m_minimunDrag)
 				{
 						if (m_selected-1 < 0)
 						{
