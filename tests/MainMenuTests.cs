@@ -2,7 +2,7 @@ using BxLib.BxAds.CrossPromotion;
 using UnityEngine;
 using Xunit;
 
-// Jobs 1 to 7: Menu Home and Menu Modes.
+// Menu Home and Menu Modes.
 public class MainMenuTests : Fresh
 {
 	[Fact]

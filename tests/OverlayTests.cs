@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 19 to 23: the pause and game-over overlays of a match.
+// The pause and game-over overlays of a match.
 public class OverlayTests : Fresh
 {
 	[Fact]

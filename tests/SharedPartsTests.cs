@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 24 and 25: prompts and carousels.
+// Prompts and carousels.
 public class SharedPartsTests : Fresh
 {
 	[Fact]

@@ -2,7 +2,7 @@ using Market;
 using UnityEngine;
 using Xunit;
 
-// Jobs 13 to 18: Menu Store. Billing answers unpaid; a success path sets it to pay in its own call.
+// Menu Store. Billing answers unpaid; a success path sets it to pay in its own call.
 public class StoreMenuTests : Fresh
 {
 	public StoreMenuTests()

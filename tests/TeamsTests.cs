@@ -2,7 +2,7 @@ using Market;
 using System.Text.RegularExpressions;
 using Xunit;
 
-// Jobs 8 to 12: Menu Teams.
+// Menu Teams.
 public class TeamsTests : Fresh
 {
 	private static PowerupTicket Power
